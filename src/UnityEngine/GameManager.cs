@@ -1,0 +1,66 @@
+using System;
+using UnityEngine;
+using Random = UnityEngine.Random;
+using UnityEngine.UI;
+using Prime31;
+using UnityStandardAssets.Water;
+
+namespace UnityEngine
+{
+public delegate void CurrentState ();
+/// <summary>
+/// Implicit values follow declaration order, so inserting a state renumbers every state after it.
+/// </summary>
+public enum GAME_STATE
+{
+    TITLE_PAGE,
+    LOADING_PAGE,
+    MAIN_MENU,
+    STORE_PAGE,   
+    SETTINGS_PAGE,
+    UPGRADE_PAGE,
+    LEVEL_SELECTION_PAGE,
+    INGAME,
+    PAUSE_PAGE,
+    LEVEL_FAIL,
+    LEVEL_COMPLETE,
+}
+
+/// <summary>
+/// Clips are numbered 0 to 17 by position. Keep the order if the number is used as an index.
+/// </summary>
+public enum SOUND_CLIP
+{
+    SD_MENU_BG,
+    SD_PLAY_BG,
+    SD_BUTTON,
+    SD_WATER_MENU,
+    SD_COIN,
+    SD_BTN_CLICK,
+    SD_OBSTACLE,
+    SD_BUY,
+    SD_BRAKE,
+    SD_FAIL,
+    SD_PAGE_SWIPE,
+    SD_ENGINE,
+    SD_WATER_IMPACT,
+    SD_WIN,
+    SD_LEVEL_FAIL,
+    SD_LOADING_PAGE,
+    SD_DEACCL,
+    SD_ACCL
+}
+}
+
+namespace UnityStandardAssets.Water
+{
+    /// <summary>
+    /// Values are explicit, so Low is 0 and High is 2 even though High is declared first.
+    /// </summary>
+    public enum WaterQuality
+    {
+        High = 2,
+        Medium = 1,
+        Low = 0
+    }
+}
