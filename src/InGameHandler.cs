@@ -68,6 +68,7 @@ public class InGameHandler : MonoBehaviour
 	void Start()
 	{
 		if (SoundManager.currentMusicClip!=SOUND_CLIP.SD_PLAY_BG) {
+			SoundHandler.Instance.RequesttoReplaceMusic (SOUND_CLIP.SD_PLAY_BG, 1f);
 		}
 
 		_UIPanel[0].gameObject.SetActive(true);

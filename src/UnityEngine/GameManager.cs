@@ -50,6 +50,53 @@ public enum SOUND_CLIP
     SD_DEACCL,
     SD_ACCL
 }
+
+/// <summary>
+/// One for the whole run. The saved values start from PlayerPrefs under the keys the scripts save
+/// them with.
+/// </summary>
+public class GameManager : MonoBehaviour
+{
+	public int JetSkyNumber;
+	public int CountForOffers;
+	public bool isLevelFailRetry;
+	public int TotalCoins;
+	public int LevelNumberCity;
+	public int LevelNumberForest;
+	public int LevelNumberSnow;
+	public int BestDistance1;
+	public int BestDistance2;
+	public int BestDistance3;
+
+	// The scripts set Loading.LevelName to the level scene they load.
+	public string GoToScene { get { return Loading.LevelName; } }
+
+	private static GameManager _instance = null;
+	public static GameManager Instance {
+		get {
+			if (_instance == null) {
+				_instance = FindObjectOfType (typeof(GameManager)) as GameManager;
+			}
+			if (_instance == null) {
+				_instance = new GameObject ("GameManager").AddComponent<GameManager> ();
+			}
+			return _instance;
+		}
+		set { _instance = value; }
+	}
+
+	void Awake () {
+		DontDestroyOnLoad (gameObject);
+		JetSkyNumber = PlayerPrefs.GetInt ("JetSkyNumber");
+		TotalCoins = PlayerPrefs.GetInt ("TotalCoins");
+		LevelNumberCity = PlayerPrefs.GetInt ("LevelNumberCity");
+		LevelNumberForest = PlayerPrefs.GetInt ("LevelNumberForest");
+		LevelNumberSnow = PlayerPrefs.GetInt ("LevelNumberSnow");
+		BestDistance1 = PlayerPrefs.GetInt ("BestDistance1");
+		BestDistance2 = PlayerPrefs.GetInt ("BestDistance2");
+		BestDistance3 = PlayerPrefs.GetInt ("BestDistance3");
+	}
+}
 }
 
 namespace UnityStandardAssets.Water
