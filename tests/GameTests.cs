@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Prime31;
 using UnityEngine;
 using UnityEngine.UI;
@@ -122,10 +124,13 @@ public class GameTests
 	public void MenuPage_RetryViewResetAndOffersPulse ()
 	{
 		Start ();
-		Do ("wait 2");
-		float offers = GameObject.Find ("BTN_OFFERS").transform.localScale.x;
-		Do ("wait 0.3");
-		Assert.True (offers < 1f || GameObject.Find ("BTN_OFFERS").transform.localScale.x < 1f);
+		List<float> offers = new List<float> ();
+		for (int i = 0; i < 30; i++) {
+			Do ("wait 0.1");
+			offers.Add (GameObject.Find ("BTN_OFFERS").transform.localScale.x);
+		}
+		Assert.True (Enumerable.Range (1, 29).Any (i => offers [i] > offers [i - 1] + 0.005f));
+		Assert.True (Enumerable.Range (1, 29).Any (i => offers [i] < offers [i - 1] - 0.005f));
 		Do ("press MenuPageHandler ResetToiTweenEffect");
 		Assert.Equal (-930f, X ("TEX_TITLE"));
 		Assert.True (Shown ("LevelSelectionPanel"));
