@@ -35,6 +35,7 @@ public static class Program
 	{
 		string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		GameObject target = words.Length > 1 ? GameObject.Find (words [1]) : null;
+		GameObject jetSki = GameObject.Find ("JetSki");
 		float seconds;
 		if (words.Length == 0) {
 			return;
@@ -51,8 +52,8 @@ public static class Program
 				Console.WriteLine ("No method " + words [2] + " on " + words [1]);
 			}
 			Engine.Frame ();
-		} else if (words [0] == "hit" && words.Length == 2 && target && target.GetComponent<Collider> () && GameObject.Find ("JetSki")) {
-			Engine.Send (GameObject.Find ("JetSki"), "OnTriggerEnter", target.GetComponent<Collider> ());
+		} else if (words [0] == "hit" && words.Length == 2 && target && target.GetComponent<Collider> () && jetSki) {
+			Engine.Send (jetSki, "OnTriggerEnter", target.GetComponent<Collider> ());
 			Engine.Frame ();
 		} else {
 			Console.WriteLine ("Not understood, or no such active object: " + line);

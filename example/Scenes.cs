@@ -117,8 +117,9 @@ public static class Scenes
 		Fill (Make ("MenuPageHandler").AddComponent<MenuPageHandler> ());
 		GameObject ui = Make ("UIHandler");
 		GameObject levels = Make ("LevelSelectionPanel", ui, false);
-		levels.AddComponent<LevelSelectionHandler> ()._items = new[] { "CityItem", "ForestItem", "SnowItem" }.Select (n => Make (n, levels)).ToArray ();
-		foreach (GameObject item in levels.GetComponent<LevelSelectionHandler> ()._items) {
+		LevelSelectionHandler levelSelection = levels.AddComponent<LevelSelectionHandler> ();
+		levelSelection._items = new[] { "CityItem", "ForestItem", "SnowItem" }.Select (n => Make (n, levels)).ToArray ();
+		foreach (GameObject item in levelSelection._items) {
 			item.transform.localScale = new Vector3 (0f, 0f, 1f);
 		}
 		ui.AddComponent<UIHandler> ()._UISubObject = new[] { Make ("StorePanel", ui, false), levels, Make ("SettingsPanel", ui, false) }

@@ -24,7 +24,8 @@ namespace UnityEngine
 
 		public static void Run (float seconds)
 		{
-			for (int i = 0; i < Math.Round (seconds / FrameTime); i++) {
+			double frames = Math.Round (seconds / FrameTime);
+			for (int i = 0; i < frames; i++) {
 				Frame ();
 			}
 		}
