@@ -437,12 +437,18 @@ namespace UnityEngine
 
 		public void Play ()
 		{
-			Console.WriteLine ("Sound played: " + clip.name);
+			Played (clip);
 		}
 
 		public void PlayOneShot (AudioClip once)
 		{
-			Console.WriteLine ("Sound played: " + once.name);
+			Played (once);
+		}
+
+		// A source still plays at listener volume 0, it just can't be heard.
+		static void Played (AudioClip played)
+		{
+			Console.WriteLine ((AudioListener.volume == 0f ? "Sound played (muted): " : "Sound played: ") + played.name);
 		}
 
 		public void Stop ()

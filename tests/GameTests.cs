@@ -236,6 +236,8 @@ public class GameTests
 		Do ("press menubtns Settings", "wait 0.1", "press soundon_off AudioUnMute");
 		Assert.Equal (0f, AudioListener.volume);
 		Assert.True (Shown ("sound_off") && !Shown ("sound_on"));
+		Do ("press settingsbtns Home", "press MenuPageHandler OnClick BTN_STORE", "wait 0.5", "press menubtns Settings", "wait 0.1");
+		Assert.Contains ("Sound played (muted): SD_COIN", Said ());
 		Do ("press soundon_off AudioMute");
 		Assert.Equal (1f, AudioListener.volume);
 		Assert.True (Shown ("sound_on") && !Shown ("sound_off"));
