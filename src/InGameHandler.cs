@@ -521,6 +521,10 @@ public class InGameHandler : MonoBehaviour
 
 		switch (_click) {
 		case "BTN_PAUSE":
+			// A click waits 0.35 s, so the race may have ended by now; it is not paused then.
+			if (GameStates.currentState != GAME_STATE.INGAME) {
+				break;
+			}
 			Debug.Log("BTN_PAUSE");
 			Mission.gameObject.SetActive (false);
 			GameStates.SetCurrentStateTO(GAME_STATE.PAUSE_PAGE);

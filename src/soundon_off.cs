@@ -9,8 +9,10 @@ public class soundon_off : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		// Starts unmuted here whatever the current listener volume is.
-		isMuted = false;
+		// AudioListener.volume stays from one scene to the next, so the icons start from it.
+		isMuted = AudioListener.volume == 0.0f;
+		sound_on.SetActive(!isMuted);
+		sound_off.SetActive(isMuted);
 	}
 	
 

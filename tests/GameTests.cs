@@ -238,6 +238,7 @@ public class GameTests
 		Assert.True (Shown ("sound_off") && !Shown ("sound_on"));
 		Do ("press settingsbtns Home", "press MenuPageHandler OnClick BTN_STORE", "wait 0.5", "press menubtns Settings", "wait 0.1");
 		Assert.Contains ("Sound played (muted): SD_COIN", Said ());
+		Assert.True (Shown ("sound_off") && !Shown ("sound_on"));
 		Do ("press soundon_off AudioMute");
 		Assert.Equal (1f, AudioListener.volume);
 		Assert.True (Shown ("sound_on") && !Shown ("sound_off"));
@@ -352,6 +353,9 @@ public class GameTests
 		Assert.True (Shown ("Canvas/RacePanel") && !Shown ("Canvas/PausePanel"));
 		Assert.Equal (GAME_STATE.INGAME, GameStates.currentState);
 		Assert.True (JetSkiHandler.Instance.meters > meters);
+		// A pause that lands after the race has failed leaves it failed.
+		Do ("press InGameHandler OnClick BTN_PAUSE", "hit Obstacle", "wait 0.4");
+		Assert.True (Shown ("Canvas/FailPanel") && !Shown ("Canvas/PausePanel"));
 	}
 
 	[Fact]
