@@ -10,9 +10,7 @@ public class UnityAdsExample : MonoBehaviour {
    
 
 	void Start () {
-		string gameId = null;
-       
-        gameId = androidGameId;
+		string gameId = androidGameId;
    
 		// Initializes only once per run, and only on platforms that support ads.
 		if (Advertisement.isSupported && !Advertisement.isInitialized) {
